@@ -1,0 +1,16 @@
+using System;
+using IS.GTNExpert.Platform.Core.Data.Infrastructure;
+
+namespace IS.GTNExpert.Core.Data
+{
+    /// <summary>
+    /// A registry person as the view PersonView shows it.
+    /// </summary>
+    public class PersonView : DomainObject
+    {
+        public string Name { get; set; }
+        public bool IsPhysical { get; set; }
+        public DateTime? BirthDate { get; set; }
+        public string Inn { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace IS.GTNExpert.Platform.Core.Data.Enum
+{
+    public enum OrderType
+    {
+        Ascending,
+        Descending
+    }
+}

@@ -1,0 +1,8 @@
+using IS.GTNExpert.Platform.Core.Data.Infrastructure;
+
+namespace IS.GTNExpert.Platform.Core.Data
+{
+    public class Inspectorate : DomainObject
+    {
+    }
+}
