@@ -1,0 +1,6 @@
+namespace IS.GTNExpert.Platform.BLL.CreateItemStrategy.CreateParamTypes.Interface
+{
+    public class CreateParam : ICreateParam
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace IS.GTNExpert.Platform.BLL.CreateItemStrategy
+{
+    public interface IGetItemForCreateStrategy<T>
+    {
+        T Get();
+    }
+}

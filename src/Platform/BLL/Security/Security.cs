@@ -1,0 +1,3 @@
+namespace IS.GTNExpert.Platform.BLL.Security
+{
+}
