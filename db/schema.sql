@@ -4,10 +4,10 @@ drop table if exists "GuardControl", "GibddDeprivationArticle", "GibddDeprivatio
 create table "Inspectorate" ("Id" bigserial primary key, "Code" text, "Name" text);
 
 create table "Person" ("Id" bigserial primary key, "IsPhysical" boolean not null, "Surname" text, "Firstname" text,
-    "Middlename" text, "BirthDate" date, "Name" text, "Inn" text);
+    "Middlename" text, "BirthDate" timestamp, "Name" text, "Inn" text);
 
 create table "GibddDeprivation" ("Id" bigserial primary key, "Inspectorate_Id" bigint references "Inspectorate",
-    "Surname" text, "Firstname" text, "Middlename" text, "BirthDate" date, "ActivateDate" date, "EndDate" date,
+    "Surname" text, "Firstname" text, "Middlename" text, "BirthDate" timestamp, "ActivateDate" timestamp, "EndDate" timestamp,
     "DeprivationMonthCount" integer);
 
 create table "GibddDeprivationArticle" ("Id" bigserial primary key,
@@ -15,7 +15,7 @@ create table "GibddDeprivationArticle" ("Id" bigserial primary key,
     "Part" text, "Article" text, "DeprivationMonthCount" integer);
 
 create table "GuardControl" ("Id" bigserial primary key, "Inspectorate_Id" bigint references "Inspectorate",
-    "Name" text, "IsPhysicalPerson" boolean not null, "BirthDate" date, "INN" text, "Note" text);
+    "Name" text, "IsPhysicalPerson" boolean not null, "BirthDate" timestamp, "INN" text, "Note" text);
 
 create view "GibddDeprivationViewNew" as
     select d.*, i."Code" as "InspectorateCode" from "GibddDeprivation" d left join "Inspectorate" i on i."Id" = d."Inspectorate_Id";

@@ -9,9 +9,6 @@ using IS.GTNExpert.Platform.DAL.Common;
 
 namespace IS.GTNExpert.BLL.NSI
 {
-    /// <summary>
-    /// Registry persons, read from the view PersonView.
-    /// </summary>
     public class PersonViewBLL : AbstractCRUDBLL<PersonView, BaseQueryParam>, IPersonViewBLL
     {
         public PersonViewBLL(List<UserRights> userRights, UnitOfWorkBase uow)

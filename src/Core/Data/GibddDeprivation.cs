@@ -4,9 +4,6 @@ using IS.GTNExpert.Platform.Core.Data.Infrastructure;
 
 namespace IS.GTNExpert.Core.Data
 {
-    /// <summary>
-    /// Deprivation of a driving licence on traffic-police records.
-    /// </summary>
     public class GibddDeprivation : DomainObject, IInspectorateObject
     {
         public long? Inspectorate_Id { get; set; }

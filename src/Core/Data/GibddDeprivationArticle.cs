@@ -2,9 +2,6 @@ using IS.GTNExpert.Platform.Core.Data.Infrastructure;
 
 namespace IS.GTNExpert.Core.Data
 {
-    /// <summary>
-    /// An article of a deprivation with its term.
-    /// </summary>
     public class GibddDeprivationArticle : DomainObject
     {
         public GibddDeprivation GibddDeprivation { get; set; }

@@ -4,9 +4,6 @@ using IS.GTNExpert.Platform.Core.Data.Infrastructure;
 
 namespace IS.GTNExpert.Core.Data
 {
-    /// <summary>
-    /// An entry of the watch list: a person or a company.
-    /// </summary>
     public class GuardControl : DomainObject, IInspectorateObject
     {
         public long? Inspectorate_Id { get; set; }

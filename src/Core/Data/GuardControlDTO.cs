@@ -2,9 +2,6 @@ using System;
 
 namespace IS.GTNExpert.Core.Data
 {
-    /// <summary>
-    /// A watch-list entry with a person's name split into its parts.
-    /// </summary>
     public class GuardControlDTO
     {
         public long Id { get; set; }

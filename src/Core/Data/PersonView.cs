@@ -3,9 +3,6 @@ using IS.GTNExpert.Platform.Core.Data.Infrastructure;
 
 namespace IS.GTNExpert.Core.Data
 {
-    /// <summary>
-    /// A registry person as the view PersonView shows it.
-    /// </summary>
     public class PersonView : DomainObject
     {
         public string Name { get; set; }

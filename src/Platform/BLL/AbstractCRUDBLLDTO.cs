@@ -10,9 +10,6 @@ using IS.GTNExpert.Platform.DAL.Common;
 
 namespace IS.GTNExpert.Platform.BLL
 {
-    /// <summary>
-    /// The domain BLL's reads and saves in terms of a DTO.
-    /// </summary>
     public abstract class AbstractCRUDBLLDTO<TDTO, T>
     {
         protected List<UserRights> userRights;

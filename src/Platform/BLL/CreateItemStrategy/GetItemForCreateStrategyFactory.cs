@@ -6,9 +6,6 @@ using IS.GTNExpert.Platform.DAL.Common;
 
 namespace IS.GTNExpert.Platform.BLL.CreateItemStrategy
 {
-    /// <summary>
-    /// Chooses the strategy that makes a new item and hands the item to the inspectorate.
-    /// </summary>
     public class GetItemForCreateStrategyFactory<T> : IGetItemForCreateStrategyFactory<T> where T : DomainObject, new()
     {
         protected UnitOfWorkBase uow;

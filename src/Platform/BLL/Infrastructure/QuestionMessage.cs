@@ -2,9 +2,6 @@ using IS.GTNExpert.Platform.BLL.Infrastructure.Enum;
 
 namespace IS.GTNExpert.Platform.BLL.Infrastructure
 {
-    /// <summary>
-    /// A question to the user; sent back with Answer set, it lets the save go on.
-    /// </summary>
     public class QuestionMessage
     {
         public QuestionMessage(byte id, string text, bool answer, string source, MessageTypeIcon icon, bool showYesNo, bool showCancel)

@@ -4,9 +4,6 @@ using IS.GTNExpert.Platform.Core.Data.Infrastructure;
 
 namespace IS.GTNExpert.Platform.BLL.Validate
 {
-    /// <summary>
-    /// Allows a record of no inspectorate or of the inspector's own.
-    /// </summary>
     public class BaseValidateRightItem : ICheckRightItem
     {
         public string GetErrorMessage()

@@ -4,9 +4,6 @@ using IS.GTNExpert.Platform.Core.Data.Infrastructure.ParamQuery;
 
 namespace IS.GTNExpert.Platform.DAL.Common
 {
-    /// <summary>
-    /// The rows of one view.
-    /// </summary>
     public abstract class AbstractGetAllDAO : IAbstractGetAllDAO
     {
         protected UnitOfWorkBase uow;

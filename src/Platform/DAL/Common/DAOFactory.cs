@@ -11,9 +11,6 @@ namespace IS.GTNExpert.Platform.DAL.Common
             this.uow = uow;
         }
 
-        /// <summary>
-        /// A new TDAO bound to the unit of work.
-        /// </summary>
         public TInterface GetDAO<TDAO, TInterface>() where TDAO : TInterface
         {
             return (TInterface)Activator.CreateInstance(typeof(TDAO), uow);
