@@ -105,7 +105,7 @@ namespace IS.GTNExpert.BLL.Stealing
 
         /// <summary>
         /// All items but the last are staged without saving, and the last one triggers the single
-        /// save, so the batch is written together. Only the result of the last save is returned.
+        /// save, so the batch is written together. The first failure drops the batch and is returned.
         /// </summary>
         private ResultSave SaveGuardControls(List<GuardControl> guardControlList)
         {
@@ -121,6 +121,12 @@ namespace IS.GTNExpert.BLL.Stealing
                     IsChangeWithoutSave = false;
                 }
                 result = SaveWithPrepareItem(item, ExecuteType.add, new QueryParamDeserialize(string.Empty), new BaseParamValidate());
+                if (!result.IsSuccess)
+                {
+                    IsChangeWithoutSave = false;
+                    uow.Rollback();
+                    return result;
+                }
             }
 
             return result;

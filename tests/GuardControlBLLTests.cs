@@ -81,8 +81,11 @@ namespace IS.GTNExpert.BLL.Stealing.Tests
         public void CreateManyGuardControls_PutsEachPersonOnTheListInOneCommit()
         {
             var ids = new List<long> { Physical("Сидоров"), Company("ООО Ромашка") };
+            var bll = new GuardControlDTOBLL(rights, uow);
 
-            Assert.True(new GuardControlDTOBLL(rights, uow).CreateManyGuardControls(ids, "учёт").IsSuccess);
+            Assert.False(bll.CreateManyGuardControls(new List<long> { Company(""), Physical("Петров") }, "учёт").IsSuccess);
+            Assert.Empty(Listed("Name"));
+            Assert.True(bll.CreateManyGuardControls(ids, "учёт").IsSuccess);
 
             Assert.Equal(new[] { "ООО Ромашка", "Сидоров Иван Петрович" }, Listed("Name"));
             Assert.Equal(new[] { "учёт", "учёт" }, Listed("Note"));
