@@ -31,7 +31,7 @@ namespace IS.GTNExpert.BLL.Stealing.CreateStrategy.GibddDeprivationStrategy
             if (!(createParam is GibddDeprivationCreateParam) || string.IsNullOrWhiteSpace(((GibddDeprivationCreateParam)createParam).Person_Id))
                 throw new Exception("Отствует идентификатор лица для добавления лишения по материалам ГИБДД");
 
-            var item = (GibddDeprivation)base.Get();
+            var item = base.Get();
 
             long personId;
             // A non-numeric or out-of-range id, for example one above long.MaxValue, ends in the

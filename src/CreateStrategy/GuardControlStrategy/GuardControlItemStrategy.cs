@@ -47,7 +47,7 @@ namespace IS.GTNExpert.BLL.Stealing.CreateStrategy.GuardControlStrategy
             if (string.IsNullOrWhiteSpace(param.PersonId))
                 throw new Exception("Отствует идентификатор лица");
 
-            var item = (GuardControl)base.Get();
+            var item = base.Get();
 
             long personId;
             // A non-numeric id such as "12a" is rejected here; "0042" parses as 42.
